@@ -464,9 +464,9 @@ namespace CssSpriteManager
         /// <param name="top">追加位置Y座標</param>
         private void AddPartsImage(string fileName, int left, int top)
         {
-            // Keeps only the text after the last backslash as the image name; with no backslash
-            // LastIndexOf gives -1 and the whole path is kept.
-            int index = fileName.LastIndexOf('\\');
+            // Keeps only the text after the last directory separator as the image name; with no
+            // separator LastIndexOf gives -1 and the whole path is kept.
+            int index = fileName.LastIndexOf(Path.DirectorySeparatorChar);
             string imageName = fileName.Substring(index + 1);
             Image image = Image.FromFile(fileName);
 
