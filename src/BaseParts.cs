@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace CssSpriteManager
 {
     /// <summary>
-    /// キャンバスとパーツの基底パネル。クリックでフォーカスを受け、矢印キーをOnKeyDownへ届けます。
+    /// キャンバスとパーツの基底パネル。フォーカスを受けられ、矢印キーをOnKeyDownへ届けます。
     /// </summary>
     internal class BaseParts : Panel
     {
@@ -23,12 +23,6 @@ namespace CssSpriteManager
                     return true;
             }
             return base.IsInputKey(keyData);
-        }
-
-        protected override void OnMouseDown(MouseEventArgs e)
-        {
-            this.Focus();
-            base.OnMouseDown(e);
         }
     }
 }
