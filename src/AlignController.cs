@@ -141,6 +141,7 @@ namespace CssSpriteManager
                     }
                 }
 
+                fillingRate = idealAreaSize * 100 / (width * countColNum * height * countRowNum);
                 bgWorker.ReportProgress(100, fillingRate);
             }
             else

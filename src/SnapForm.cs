@@ -43,6 +43,9 @@ namespace CssSpriteManager
         internal SnapForm()
         {
             InitializeComponent();
+            // A disabled window can't take the keyboard focus when shown, so the focused part keeps
+            // it; the overlay never needs input.
+            this.Enabled = false;
             this.Visible = true;
             this.Size = new Size(200,200);
             // Sets the overlay topmost once; showing it briefly first ensures the window handle

@@ -65,9 +65,26 @@ namespace CssSpriteManager.Tests
             using (MainForm form = TestUtil.ShowMainForm())
             {
                 CanvasPanel canvas = CanvasWithParts(form, Enumerable.Repeat(new Size(30, 20), 12).ToArray());
+                string shownRate = null;
+                using (Timer timer = new Timer())
+                {
+                    // Reads the dialog's fill rate as it closes.
+                    timer.Interval = 20;
+                    timer.Tick += delegate
+                    {
+                        AlignForm alignForm = Application.OpenForms.OfType<AlignForm>().FirstOrDefault();
+                        if (alignForm != null)
+                        {
+                            timer.Stop();
+                            alignForm.FormClosed += delegate { shownRate = alignForm.Controls.Find("fillingRateLabel", false)[0].Text; };
+                        }
+                    };
+                    timer.Start();
 
-                canvas.AlignParts();
+                    canvas.AlignParts();
+                }
 
+                Assert.Equal(MessageResources.FILLING_RATE_TEXT + "100%", shownRate);
                 Assert.Equal(new Size(120, 60), canvas.Size);
                 Point[] cells = canvas.Controls.Cast<Control>().Select(part => part.Location)
                     .OrderBy(point => point.Y).ThenBy(point => point.X).ToArray();
