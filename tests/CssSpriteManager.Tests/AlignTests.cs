@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
@@ -28,6 +29,29 @@ namespace CssSpriteManager.Tests
         private static BackgroundWorker Worker(AlignForm alignForm)
         {
             return (BackgroundWorker)typeof(AlignForm).GetField("bgWorker", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(alignForm);
+        }
+
+        /// <summary>
+        /// Runs Edit > Align and, every 20 ms while its dialog is open, hands the dialog to watch
+        /// until watch returns true.
+        /// </summary>
+        private static void AlignWatching(CanvasPanel canvas, Func<AlignForm, bool> watch)
+        {
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 20;
+                timer.Tick += delegate
+                {
+                    AlignForm alignForm = Application.OpenForms.OfType<AlignForm>().FirstOrDefault();
+                    if (alignForm != null && watch(alignForm))
+                    {
+                        timer.Stop();
+                    }
+                };
+                timer.Start();
+
+                canvas.AlignParts();
+            }
         }
 
         [Fact]
@@ -66,23 +90,12 @@ namespace CssSpriteManager.Tests
             {
                 CanvasPanel canvas = CanvasWithParts(form, Enumerable.Repeat(new Size(30, 20), 12).ToArray());
                 string shownRate = null;
-                using (Timer timer = new Timer())
+                // Reads the dialog's fill rate as it closes.
+                AlignWatching(canvas, alignForm =>
                 {
-                    // Reads the dialog's fill rate as it closes.
-                    timer.Interval = 20;
-                    timer.Tick += delegate
-                    {
-                        AlignForm alignForm = Application.OpenForms.OfType<AlignForm>().FirstOrDefault();
-                        if (alignForm != null)
-                        {
-                            timer.Stop();
-                            alignForm.FormClosed += delegate { shownRate = alignForm.Controls.Find("fillingRateLabel", false)[0].Text; };
-                        }
-                    };
-                    timer.Start();
-
-                    canvas.AlignParts();
-                }
+                    alignForm.FormClosed += delegate { shownRate = alignForm.Controls.Find("fillingRateLabel", false)[0].Text; };
+                    return true;
+                });
 
                 Assert.Equal(MessageResources.FILLING_RATE_TEXT + "100%", shownRate);
                 Assert.Equal(new Size(120, 60), canvas.Size);
@@ -101,23 +114,16 @@ namespace CssSpriteManager.Tests
                 CanvasPanel canvas = CanvasWithParts(form, new Size(30, 20), new Size(20, 20), new Size(20, 10));
                 Point[] before = canvas.Controls.Cast<Control>().Select(part => part.Location).ToArray();
                 bool clicked = false;
-                using (Timer timer = new Timer())
+                // The search ends with a pause of 200 ms, so Cancel is clicked while it runs.
+                AlignWatching(canvas, alignForm =>
                 {
-                    // The search ends with a pause of 200 ms, so Cancel is clicked while it runs.
-                    timer.Interval = 20;
-                    timer.Tick += delegate
+                    if (Worker(alignForm).IsBusy)
                     {
-                        AlignForm alignForm = Application.OpenForms.OfType<AlignForm>().FirstOrDefault();
-                        if (!clicked && alignForm != null && Worker(alignForm).IsBusy)
-                        {
-                            clicked = true;
-                            ((Button)alignForm.Controls.Find("cancelButton", false)[0]).PerformClick();
-                        }
-                    };
-                    timer.Start();
-
-                    canvas.AlignParts();
-                }
+                        clicked = true;
+                        ((Button)alignForm.Controls.Find("cancelButton", false)[0]).PerformClick();
+                    }
+                    return clicked;
+                });
 
                 Assert.True(clicked);
                 Assert.Equal(new Size(400, 300), canvas.Size);
