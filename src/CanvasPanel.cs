@@ -631,11 +631,15 @@ namespace CssSpriteManager
             {
                 Point drawTo = controller.GetSnapPoint();
                 // The snap frame is shown only when its top-left lies inside the canvas; otherwise
-                // the previous frame state is left unchanged.
+                // it is hidden, so that no earlier snap point is taken on release.
                 if (0 <= drawTo.X && 0 <= drawTo.Y && drawTo.X < this.Width && drawTo.Y < this.Height)
                 {
                     snapForm.SnapPointForCanvas = drawTo;
                     snapForm.ShowSnap(activePanel.Size, this);
+                }
+                else
+                {
+                    snapForm.Visible = false;
                 }
             }
             else
@@ -755,10 +759,17 @@ namespace CssSpriteManager
 
             string[] fileNames = (string[])dragevent.Data.GetData(DataFormats.FileDrop, false);
             // All dropped files land at the same point, stacked, and form one undo step because
-            // only one snapshot follows the loop.
+            // only one snapshot follows the loop. A file that is not an image is skipped.
             foreach (string fileName in fileNames)
             {
-                this.AddPartsImage(fileName, clientPoint.X, clientPoint.Y);
+                try
+                {
+                    this.AddPartsImage(fileName, clientPoint.X, clientPoint.Y);
+                }
+                catch (OutOfMemoryException)
+                {
+                    // Image.FromFile throws this for a file whose format it does not know.
+                }
             }
 
             this.AddSnapShot();

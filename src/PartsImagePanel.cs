@@ -57,9 +57,9 @@ namespace CssSpriteManager
         internal String CssSelectorName {
             get {
                 // Only the part from the last dot on is dropped: "icon.png" gives "icon", and
-                // "a.b.png" gives "a.b".
+                // "a.b.png" gives "a.b". A name without a dot is kept whole.
                 int lastPos = ImageName.LastIndexOf('.');
-                return this.imageName.Substring(0, lastPos);
+                return lastPos < 0 ? this.imageName : this.imageName.Substring(0, lastPos);
             }
         }
 

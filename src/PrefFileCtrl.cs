@@ -82,7 +82,8 @@ namespace CssSpriteManager
                 
                 // 値読み込み
                 byte[] valueBytes = ReadNextByteArray(stream, CTRLBYTE_VALUE);
-                if (valueBytes.Length == 0) {
+                // An empty string is written as an empty value, so only numbers and images need data.
+                if (valueBytes.Length == 0 && !ItemType.StringKeyArray.Contains(key)) {
                     // バリューデータがおかしい場合
                     throw new Exception(MessageResources.INVALID_DATA_LENGTH + key);
                 }
@@ -286,10 +287,11 @@ namespace CssSpriteManager
             byte[] imageByteArray = UnEscapeByte(orgByteData);
             Image image = null;
             // バイト配列をストリームにして画像化する
-            using (MemoryStream ms = new MemoryStream()) {
-                ms.Write(imageByteArray, 0, imageByteArray.Length);
-                image = Image.FromStream(ms);
-            }
+            // GDI+ reads the image from its stream for as long as the image lives, so the stream is
+            // left open.
+            MemoryStream ms = new MemoryStream();
+            ms.Write(imageByteArray, 0, imageByteArray.Length);
+            image = Image.FromStream(ms);
             return image;
         }
 

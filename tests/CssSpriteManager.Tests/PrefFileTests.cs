@@ -44,7 +44,7 @@ namespace CssSpriteManager.Tests
         }
 
         [Fact]
-        public void NegativeNumbersNonAsciiNamesAndControlBytesComeBackAsWritten()
+        public void NegativeNumbersNonAsciiAndEmptyNamesAndControlBytesComeBackAsWritten()
         {
             Random random = new Random(1);
             Bitmap noise = new Bitmap(16, 16);
@@ -65,6 +65,7 @@ namespace CssSpriteManager.Tests
             PrefFileCtrl.WriteItem(stream, ItemType.PANEL_LEFT, -305);
             PrefFileCtrl.WriteItem(stream, ItemType.PANEL_IMAGENAME, "アイコン.png");
             PrefFileCtrl.WriteItem(stream, ItemType.PANEL_IMAGE, noise);
+            PrefFileCtrl.WriteItem(stream, ItemType.PANEL_IMAGENAME, "");
             Assert.Equal(new byte[] { 0xFE, 0xFE, 1, 1, 0xFE, 0xFE, 0xFD, 0xFD, 0xFA, 3, 0, 5, 0xFD, 0xFD },
                 stream.ToArray().Take(14));
             stream.Position = 0;
@@ -81,6 +82,7 @@ namespace CssSpriteManager.Tests
                     Assert.Equal(noise.GetPixel(x, y), image.GetPixel(x, y));
                 }
             }
+            Assert.Equal("", PrefFileCtrl.ReadNextItemData(stream).Value);
             Assert.Null(PrefFileCtrl.ReadNextItemData(stream));
         }
 
@@ -90,6 +92,9 @@ namespace CssSpriteManager.Tests
             Exception foreign = Assert.ThrowsAny<Exception>(
                 () => PrefFileCtrl.ReadNextItemData(new MemoryStream(new byte[] { 0x89, 0x50, 0x4E, 0x47 })));
             Assert.Equal(MessageResources.NO_CONTROL_CODE + PrefFileCtrl.CTRLBYTE_KEY, foreign.Message);
+            Exception noNumber = Assert.ThrowsAny<Exception>(() => PrefFileCtrl.ReadNextItemData(
+                new MemoryStream(new byte[] { 0xFE, 0xFE, 1, 1, 0xFE, 0xFE, 0xFD, 0xFD, 0xFD, 0xFD })));
+            Assert.Equal(MessageResources.INVALID_DATA_LENGTH + ItemType.PANEL_LEFT, noNumber.Message);
 
             MemoryStream stream = new MemoryStream();
             PrefFileCtrl.WriteItem(stream, ItemType.PANEL_IMAGENAME, "icon.png");
