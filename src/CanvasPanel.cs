@@ -344,17 +344,17 @@ namespace CssSpriteManager
         /// <param name="stream">保存ファイルに結びつけられているストリーム</param>
         internal void SaveCurrentPrefToStream(Stream stream)
         {
-            // Item ids 1 and 2 hold the canvas size; each part then writes ids 11 to 14 in a fixed
-            // order that OpenPrefFromStream reads back positionally.
-            PrefFileCtrl.WriteItem(stream, 1, this.Width);
-            PrefFileCtrl.WriteItem(stream, 2, this.Height);
+            // The canvas size comes first; each part then writes its four items in a fixed order
+            // that OpenPrefFromStream reads back positionally.
+            PrefFileCtrl.WriteItem(stream, ItemType.CANVAS_WIDTH, this.Width);
+            PrefFileCtrl.WriteItem(stream, ItemType.CANVAS_HEIGHT, this.Height);
             for (int index = this.Controls.Count - 1; 0 <= index; index--)
             {
                 PartsImagePanel panel = (PartsImagePanel)this.Controls[index];
-                PrefFileCtrl.WriteItem(stream, 11, panel.Left);
-                PrefFileCtrl.WriteItem(stream, 12, panel.Top);
-                PrefFileCtrl.WriteItem(stream, 13, panel.ImageName);
-                PrefFileCtrl.WriteItem(stream, 14, panel.BackgroundImage);
+                PrefFileCtrl.WriteItem(stream, ItemType.PANEL_LEFT, panel.Left);
+                PrefFileCtrl.WriteItem(stream, ItemType.PANEL_TOP, panel.Top);
+                PrefFileCtrl.WriteItem(stream, ItemType.PANEL_IMAGENAME, panel.ImageName);
+                PrefFileCtrl.WriteItem(stream, ItemType.PANEL_IMAGE, panel.BackgroundImage);
             }
 
             this.IsEdited = false;

@@ -434,7 +434,7 @@ namespace CssSpriteManager
             WinAPI.ReleaseCapture();
             // マウスのドラッグ操作をエミュレート（フォーカスオブジェクトに対して）
             // WM_SYSCOMMAND (0x0112)  -  SC_MOVE | HTCAPTION (0xF012) <<< この時点でDraggingに入る
-            WinAPI.SendMessage(this.Handle, 0x0112/*WM_SYSCOMMAND*/, 0xF012/*Move*/, 0);
+            WinAPI.SendMessage(this.Handle, WinAPI.WM_SYSCOMMAND, WinAPI.SC_MOVE, 0);
             // ドラッグ完了とともにonCapturingを解除
             this.onCapturing = false;
             // OnCaptureEnd イベント
