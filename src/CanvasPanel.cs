@@ -152,7 +152,7 @@ namespace CssSpriteManager
                 this.redoList.Push(currentSnapshot);
                 currentSnapshot = this.undoList.Pop();
                 this.ReproduceByCurrentSnapshot();
-                this.UpdateFillingRate(); ;
+                this.UpdateFillingRate();
             }
         }
 
@@ -240,8 +240,6 @@ namespace CssSpriteManager
         {
             // Only sets a flag; the running analysis is expected to poll it and stop on its own.
             this.alignController.IsStopped = true;
-
-            return;
         }
 
         /// <summary>
@@ -377,8 +375,7 @@ namespace CssSpriteManager
             // makes one of the later items null.
             while ((itemLeft = PrefFileCtrl.ReadNextItemData(stream)) != null)
             {
-                ItemData itemTop = itemLeft;
-                itemTop = PrefFileCtrl.ReadNextItemData(stream);
+                ItemData itemTop = PrefFileCtrl.ReadNextItemData(stream);
                 ItemData itemImageName = PrefFileCtrl.ReadNextItemData(stream);
                 ItemData itemImage = PrefFileCtrl.ReadNextItemData(stream);
                 int left = (int)itemLeft.Value;

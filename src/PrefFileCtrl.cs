@@ -268,7 +268,7 @@ namespace CssSpriteManager
             // 数字部分の復元
             for (int i = start; i < byteArray.Length; ++i) {
                 data *= 10;
-                data += (int)byteArray[i];
+                data += byteArray[i];
             }
             // マイナスだったら数値をマイナスにして
             if (start == 1) {
