@@ -60,67 +60,64 @@ namespace CssSpriteManager
             MainForm mainForm = (MainForm)canvasPanel.FindForm();
             Control canvasParent = canvasPanel.Parent;
 
-            Point form = mainForm.PointToScreen(canvasParent.Location);
-            int cpLeft = form.X;
-            int cpTop = form.Y;
+            Point parentOnScreen = mainForm.PointToScreen(canvasParent.Location);
+            int cpLeft = parentOnScreen.X;
+            int cpTop = parentOnScreen.Y;
             int cpBottom = cpTop + canvasParent.ClientSize.Height;
             int cpRight = cpLeft + canvasParent.ClientSize.Width;
 
-            Point panel = canvasParent.PointToScreen(canvasPanel.Location);
+            Point canvasOnScreen = canvasParent.PointToScreen(canvasPanel.Location);
             int canvasWidth = canvasPanel.Width;
             int canvasHeight = canvasPanel.Height;
-            // Here pnlTop holds the screen X and pnlLeft the screen Y, and pnlRight and pnlBottom
-            // follow from those names.
-            int pnlTop = panel.X;
-            int pnlLeft = panel.Y;
-            int pnlBottom = pnlLeft + canvasHeight;
-            int pnlRight = pnlTop + canvasWidth;
+            int pnlLeft = canvasOnScreen.X;
+            int pnlTop = canvasOnScreen.Y;
+            int pnlBottom = pnlTop + canvasHeight;
+            int pnlRight = pnlLeft + canvasWidth;
 
-            // The names are deliberately inverted: right and bottom hold the min clip edges, left
-            // and top the max ones, and left/top are narrowed to the canvas when it ends inside
-            // its parent.
-            int right = cpLeft;
-            int bottom = cpTop;
-            int left = cpRight;
-            int top = cpBottom;
+            // The clip edges start at the parent's client area; the right and bottom ones are
+            // narrowed to the canvas when it ends inside its parent.
+            int clipLeft = cpLeft;
+            int clipTop = cpTop;
+            int clipRight = cpRight;
+            int clipBottom = cpBottom;
 
             if (cpRight > pnlRight)
             {
-                left = pnlRight;
+                clipRight = pnlRight;
             }
             if (cpBottom > pnlBottom)
             {
-                top = pnlBottom;
+                clipBottom = pnlBottom;
             }
 
-            Point form2 = canvasPanel.PointToScreen(SnapPointForCanvas);
+            Point snapOnScreen = canvasPanel.PointToScreen(SnapPointForCanvas);
             int snapWidth = snapFormMaxSize.Width;
             int snapHeight = snapFormMaxSize.Height;
-            int snapLeft = form2.X;
-            int snapTop = form2.Y;
+            int snapLeft = snapOnScreen.X;
+            int snapTop = snapOnScreen.Y;
             int snapBottom = snapTop + snapHeight;
             int snapRight = snapLeft + snapWidth;
 
             // Clips the overlay to the visible area: each part cut off past a boundary is
             // subtracted from the width or height, e.g. 30 px past the lower edge shortens a 100
             // px frame to 70.
-            if (snapLeft < right)
+            if (snapLeft < clipLeft)
             {
-                snapWidth -= (right - snapLeft);
-                snapLeft = right;
+                snapWidth -= (clipLeft - snapLeft);
+                snapLeft = clipLeft;
             }
-            if (snapTop < bottom)
+            if (snapTop < clipTop)
             {
-                snapHeight -= (bottom - snapTop);
-                snapTop = bottom;
+                snapHeight -= (clipTop - snapTop);
+                snapTop = clipTop;
             }
-            if (snapBottom > top)
+            if (snapBottom > clipBottom)
             {
-                snapHeight -= (snapBottom - top);
+                snapHeight -= (snapBottom - clipBottom);
             }
-            if (snapRight > left)
+            if (snapRight > clipRight)
             {
-                snapWidth -= (snapRight - left);
+                snapWidth -= (snapRight - clipRight);
             }
 
             // The size must be set before the location so the final rectangle matches the clipped
