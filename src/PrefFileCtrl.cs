@@ -116,36 +116,36 @@ namespace CssSpriteManager
             List<byte> result = new List<byte>();
             // Both opening bytes must be the expected control byte. End of stream at the first
             // byte returns an empty array, while a single trailing byte throws.
-            int onceByte = stream.ReadByte();
-            int soForthByte = stream.ReadByte();
-            if (onceByte != -1) {
-                if (onceByte != expectedCtrlByte || soForthByte != expectedCtrlByte) {
+            int firstByte = stream.ReadByte();
+            int secondByte = stream.ReadByte();
+            if (firstByte != -1) {
+                if (firstByte != expectedCtrlByte || secondByte != expectedCtrlByte) {
                     throw new Exception(MessageResources.NO_CONTROL_CODE + expectedCtrlByte);
                 }
                 while (true) {
-                    onceByte = stream.ReadByte();
-                    if (onceByte == -1) {
+                    firstByte = stream.ReadByte();
+                    if (firstByte == -1) {
                         // データのないままストリームの最後に達した場合
                         throw new Exception(MessageResources.NO_DATA + expectedCtrlByte);
                     }
                     // A lone control byte followed by another byte is data, so both are kept and
                     // the scan continues. Only two control bytes in a row end the field. The bytes
                     // returned are still escaped.
-                    if (onceByte == expectedCtrlByte) {
-                        soForthByte = stream.ReadByte();	// 制御記号判定のため２バイト読み込み
-                        if (soForthByte == -1) {
+                    if (firstByte == expectedCtrlByte) {
+                        secondByte = stream.ReadByte();	// 制御記号判定のため２バイト読み込み
+                        if (secondByte == -1) {
                             // 同上
                             throw new Exception(MessageResources.NOT_ENCLOSED_IN_CONTROL_CODE + expectedCtrlByte);
                         }
-                        if (soForthByte == expectedCtrlByte) {
+                        if (secondByte == expectedCtrlByte) {
                             // ２バイトとも想定値だったら、終了記号
                             break;
                         }
-                        result.Add((byte)onceByte);	// この制御記号は画像データ
-                        result.Add((byte)soForthByte);
+                        result.Add((byte)firstByte);	// この制御記号は画像データ
+                        result.Add((byte)secondByte);
                         continue;
                     }
-                    result.Add((byte)onceByte);
+                    result.Add((byte)firstByte);
                 }
             }
             return result.ToArray();
@@ -315,17 +315,17 @@ namespace CssSpriteManager
             List<byte> unescapedByteArray = new List<byte>();	// 返却バイト
             // FF marks the next byte as literal. The FF is dropped and the following byte kept
             // even if it is FF, so FF FF 41 gives FF 41 and FF FE gives FE.
-            bool onceOk = false;	// フラグ
+            bool isEscaped = false;	// フラグ
             // byte配列処理
             foreach (byte byteData in orgByteData) {
                 // 前回True、一つ飛ばし、false
-                if (onceOk) {
-                    onceOk = false;
+                if (isEscaped) {
+                    isEscaped = false;
                 }
                     // エスケープバイトだったら
                 else if (byteData == PrefFileCtrl.CTRLBYTE_ESCAPE) {
                     // ストアせず、フラグON
-                    onceOk = true;
+                    isEscaped = true;
                     continue;
                 }
                 unescapedByteArray.Add(byteData);
