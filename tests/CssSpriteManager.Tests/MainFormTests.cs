@@ -8,7 +8,7 @@ using Xunit;
 namespace CssSpriteManager.Tests
 {
     /// <summary>
-    /// The jobs of the main window, through MainForm and the canvas as MainForm joins them.
+    /// What the main window does, through MainForm and the canvas as MainForm joins them.
     /// </summary>
     public class MainFormTests
     {
