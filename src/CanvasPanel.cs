@@ -18,16 +18,6 @@ namespace CssSpriteManager
     internal class CanvasPanel : BaseParts
     {
         /// <summary>
-        /// システムコマンドメッセージ
-        /// </summary>
-        private const int WM_SYSCOMMAND = 274;
-
-        /// <summary>
-        /// サイズ変更コマンド
-        /// </summary>
-        private const int SC_SIZE = 61440;
-
-        /// <summary>
         /// 右端でのサイズ変更
         /// </summary>
         private const int WMSZ_RIGHT = 2;
@@ -687,8 +677,8 @@ namespace CssSpriteManager
                 // comparison below sees the final size.
                 WinAPI.SendMessage(
                     this.Handle,
-                    WM_SYSCOMMAND,
-                    SC_SIZE | param,
+                    WinAPI.WM_SYSCOMMAND,
+                    WinAPI.SC_SIZE | param,
                     0
                 );
             }

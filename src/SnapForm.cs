@@ -10,17 +10,6 @@ namespace CssSpriteManager
     internal class SnapForm : Form
     {
         /// <summary>
-        /// 最前面に配置するウィンドウハンドル指定
-        /// </summary>
-        private const int HWND_TOPMOST = -1;
-
-        private const uint SWP_NOSIZE = 0x0001;
-        private const uint SWP_NOMOVE = 0x0002;
-        private const uint SWP_NOACTIVATE = 0x0010;
-        private const uint SWP_SHOWWINDOW = 0x0040;
-        private const uint SWP_NOSENDCHANGING = 0x0400;
-
-        /// <summary>
         /// アクティブパネルが吸着を示すキャンバス位置
         /// </summary>
         internal Point SnapPointForCanvas
@@ -50,7 +39,8 @@ namespace CssSpriteManager
             this.Size = new Size(200,200);
             // Sets the overlay topmost once; showing it briefly first ensures the window handle
             // exists.
-            WinAPI.SetWindowPos(this.Handle, HWND_TOPMOST, 0, 0, 0, 0, SWP_NOSIZE | SWP_NOMOVE | SWP_SHOWWINDOW | SWP_NOACTIVATE | SWP_NOSENDCHANGING);
+            WinAPI.SetWindowPos(this.Handle, WinAPI.HWND_TOPMOST, 0, 0, 0, 0, WinAPI.SWP_NOSIZE | WinAPI.SWP_NOMOVE
+                | WinAPI.SWP_SHOWWINDOW | WinAPI.SWP_NOACTIVATE | WinAPI.SWP_NOSENDCHANGING);
             this.Visible = false;
         }
 
